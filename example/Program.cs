@@ -22,6 +22,7 @@ public static class Program {
 		Animator animator = goal.AddComponent<Animator> ();
 		YouScript you = goal.AddComponent<YouScript> ();
 		bool started = false;
+		Time.deltaTime = 1f / 60;		//1/60 秒ごとのフレーム
 
 		string line;
 		while ((line = input.ReadLine ()) != null) {
@@ -45,7 +46,6 @@ public static class Program {
 				you.Ykihon = 1;
 			}
 			if (w[0] == "wait") {
-				Time.deltaTime = 1f / 60;		//1/60 秒ごとのフレーム
 				int frames = (int)Math.Round (double.Parse (w[1], CultureInfo.InvariantCulture) * 60);
 				for (int i = 0; i < frames; i++) {
 					if (!started) {
