@@ -28,15 +28,15 @@ public class YouScript : MonoBehaviour {
 		//ゴールの初期位置と向きを求める
 		float zOffset1 = gene.GetComponent<GeneratorScript> ().zOffset;
 		float xOffset1 = gene.GetComponent<GeneratorScript>().xOffset;
-		float f1 = gene.GetComponent<GeneratorScript>().scale;
+		float scale1 = gene.GetComponent<GeneratorScript>().scale;
 
 		int ytate = 0;		//ゴールの座標（行）
 		int yyoko = 1;			//ゴール座標（列）
 
 		x = xOffset1;
 		z = zOffset1;
-		x = x + (yyoko * f1 * 2);
-		z = z + (ytate * f1 * 2);
+		x = x + (yyoko * scale1 * 2);
+		z = z + (ytate * scale1 * 2);
 
 		Ykihon= 0;
 		Ydousa = -1;
@@ -51,7 +51,7 @@ public class YouScript : MonoBehaviour {
 		//通路番号を求める
 		float zOffset = gene.GetComponent<GeneratorScript> ().zOffset;
 		float xOffset = gene.GetComponent<GeneratorScript>().xOffset;
-		float f = gene.GetComponent<GeneratorScript>().scale;
+		float scale = gene.GetComponent<GeneratorScript>().scale;
 
 
 		int muki1 = kaitou.GetComponent<KaitouScript>().muki1;			//探索者の向き
@@ -67,8 +67,8 @@ public class YouScript : MonoBehaviour {
 
 			x = xOffset;
 			z = zOffset;
-			x = x + (yyoko * f * 2);
-			z = z + (ytate * f * 2);
+			x = x + (yyoko * scale * 2);
+			z = z + (ytate * scale * 2);
 
 			transform.localPosition = new Vector3(x, 0, z);
 			transform.localEulerAngles = new Vector3(0, 180, 0);
@@ -198,8 +198,8 @@ public class YouScript : MonoBehaviour {
 				// xOffset + 3.
 				x = xOffset;
 				z = zOffset;
-				x = x + (yyoko * f * 2);
-				z = z + (ytate * f * 2);
+				x = x + (yyoko * scale * 2);
+				z = z + (ytate * scale * 2);
 
 				ry = 0;
 
@@ -293,8 +293,8 @@ public class YouScript : MonoBehaviour {
 
 						x = xOffset;
 						z = zOffset;
-						x = x + (yyoko * f * 2);
-						z = z + (ytate * f * 2);
+						x = x + (yyoko * scale * 2);
+						z = z + (ytate * scale * 2);
 
 						transform.localPosition = new Vector3(x, 0, z);
 
